@@ -70,6 +70,7 @@ public class mainInstantiateScript : MonoBehaviour {
 	/// </summary>
 	public float slower = 3f;
 	public void Start () {
+		Main ();
 		if (Input.GetKey("escape")) 
 			Application.Quit();
 		// Each part drops between 60 and 70 seconds after Start, for example 12.0 + 0.4 * 10 + 60
@@ -271,8 +272,8 @@ public class mainInstantiateScript : MonoBehaviour {
 	}
 
 	public void Main () {
-		// This is not a Unity message, so it runs only if something calls it. Every name must
-		// exist in the scene, or .transform throws.
+		// This is not a Unity message; Start calls it first. Every name must exist in the scene, or
+		// .transform throws.
 		Screen.showCursor = false;
 		Head = GameObject.Find("Head").transform; 
 		LeftElbow = GameObject.Find("LeftElbow").transform; 
