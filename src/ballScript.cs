@@ -47,7 +47,7 @@ public class ballScript : MonoBehaviour {
 				if ( other.gameObject == Head.gameObject ) {
 					mainInstantiateScript.headT = remain ;
 				} else if ( other.gameObject == LeftElbow.gameObject ) {
-					mainInstantiateScript.headT = remain ;
+					mainInstantiateScript.leftElbowT = remain ;
 				} else if ( other.gameObject == LeftFoot.gameObject ) {
 					mainInstantiateScript.leftFootT = remain ;
 				} else if ( other.gameObject == LeftHand.gameObject ) {
