@@ -59,6 +59,8 @@ public static class Program {
 	public static string Command (string line) {
 		string[] words = line.Split (' ', StringSplitOptions.RemoveEmptyEntries);
 		string verb = words.Length > 0 ? words[0] : "";
+		GameObject target = words.Length == 3 ? GameObject.Find (words[1]) : null;
+		Collider other = words.Length == 3 ? GameObject.Find (words[2])?.GetComponent<Collider> () : null;
 		if (verb == "hold" && words.Length == 2) {
 			Input.held.Add (words[1]);
 			return Status ();
@@ -66,8 +68,8 @@ public static class Program {
 		if (verb == "wait" && words.Length == 2 && float.TryParse (words[1], NumberStyles.Float, CultureInfo.InvariantCulture, out float seconds) && seconds >= 0) {
 			for (int frames = (int)Math.Round (seconds * 10); frames > 0; frames--)
 				Application.Frame (0.1f);
-		} else if (verb == "touch" && words.Length == 3 && GameObject.Find (words[1]) != null && GameObject.Find (words[2])?.GetComponent<Collider> () != null) {
-			GameObject.Find (words[1]).SendMessage ("OnTriggerEnter", GameObject.Find (words[2]).GetComponent<Collider> ());
+		} else if (verb == "touch" && target != null && other != null) {
+			target.SendMessage ("OnTriggerEnter", other);
 			Application.Frame (0);
 		} else {
 			return Usage;
