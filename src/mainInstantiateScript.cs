@@ -71,8 +71,6 @@ public class mainInstantiateScript : MonoBehaviour {
 	public float slower = 3f;
 	public void Start () {
 		Main ();
-		if (Input.GetKey("escape")) 
-			Application.Quit();
 		// Each part drops between 60 and 70 seconds after Start, for example 12.0 + 0.4 * 10 + 60
 		// = 76.0.
 		headT = Time.time + Random.value * 10 +60f;
@@ -99,6 +97,8 @@ public class mainInstantiateScript : MonoBehaviour {
 	}
 
 	public void Update () {
+		if (Input.GetKey("escape")) 
+			Application.Quit();
 		// Falls by 0.01 per second, so it goes from 3 to its floor of 1 after about 200 seconds.
 		slower -= Time.deltaTime/100;
 		if(slower < 1)

@@ -47,10 +47,15 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void EscapeHeldWhenTheRoundStartsQuits () {
+	public void EscapeHeldInPlayOrWhenTheRoundStartsQuits () {
 		Application.quitRequested = false;
 		Program.Load ();
+		Program.Command ("wait 1");
 		Assert.False (Application.quitRequested);
+		Program.Command ("hold escape");
+		Program.Command ("wait 0.1");
+		Assert.True (Application.quitRequested);
+		Application.quitRequested = false;
 		Program.Command ("hold escape");
 		Program.Load ();
 		Assert.True (Application.quitRequested);
