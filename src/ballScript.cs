@@ -75,10 +75,9 @@ public class ballScript : MonoBehaviour {
 				} else if ( other.gameObject == Waist.gameObject ) {
 					mainInstantiateScript.waistT = remain ;
 				}
-				Transform obj ;
 				// The effect copies the ball's pose. Destroy takes effect only after this frame,
 				// so the ball's transform is still readable here.
-				obj = (Transform)Instantiate( bloods, transform.position, transform.rotation );
+				Instantiate( bloods, transform.position, transform.rotation );
 				
 				Destroy(gameObject);
 				
