@@ -131,11 +131,11 @@ public class mainInstantiateScript : MonoBehaviour {
 		// it drops.
 		if(Time.time > headT){
 			var pushAwayT = 5000;
-			var poo = Head.transform.position;
+			var position = Head.transform.position;
 
 			// Parts are moved far along x rather than being destroyed.
-			poo.x = pushAwayT;
-			Head.transform.position = poo;
+			position.x = pushAwayT;
+			Head.transform.position = position;
 		// Zeroing the timer makes sure PL is decremented only once per part.
 		if(headT > 0){
 			PL--;
@@ -143,126 +143,126 @@ public class mainInstantiateScript : MonoBehaviour {
 		}
 		if(Time.time > leftElbowT){
 			var pushAwayT = 5000;
-			var poo = LeftElbow.transform.position;
-			poo.x = pushAwayT;
-			LeftElbow.transform.position = poo;
+			var position = LeftElbow.transform.position;
+			position.x = pushAwayT;
+			LeftElbow.transform.position = position;
 		if(leftElbowT > 0){
 			PL--;
 			leftElbowT = 0;}
 		}
 			if(Time.time > leftFootT){
 			var pushAwayT = 5000;
-			var poo = LeftFoot.transform.position;
-			poo.x = pushAwayT;
-			LeftFoot.transform.position = poo;
+			var position = LeftFoot.transform.position;
+			position.x = pushAwayT;
+			LeftFoot.transform.position = position;
 		if(leftFootT > 0){
 			PL--;
 			leftFootT = 0;}
 		}
 			if(Time.time > leftHandT){
 			var pushAwayT = 5000;
-			var poo = LeftHand.transform.position;
-			poo.x = pushAwayT;
-			LeftHand.transform.position = poo;
+			var position = LeftHand.transform.position;
+			position.x = pushAwayT;
+			LeftHand.transform.position = position;
 		if(leftHandT > 0){
 			PL--;
 			leftHandT = 0;}
 		}
 			if(Time.time > leftHipT){
 			var pushAwayT = 5000;
-			var poo = LeftHip.transform.position;
-			poo.x = pushAwayT;
-			LeftHip.transform.position = poo;
+			var position = LeftHip.transform.position;
+			position.x = pushAwayT;
+			LeftHip.transform.position = position;
 		if(leftHipT > 0){
 			PL--;
 			leftHipT = 0;}
 		}
 			if(Time.time > leftKneeT){
 			var pushAwayT = 5000;
-			var poo = LeftKnee.transform.position;
-			poo.x = pushAwayT;
-			LeftKnee.transform.position = poo;
+			var position = LeftKnee.transform.position;
+			position.x = pushAwayT;
+			LeftKnee.transform.position = position;
 		if(leftKneeT > 0){
 			PL--;
 			leftKneeT = 0;}
 		}
 			if(Time.time > leftShoulderT){
 			var pushAwayT = 5000;
-			var poo = LeftShoulder.transform.position;
-			poo.x = pushAwayT;
-			LeftShoulder.transform.position = poo;
+			var position = LeftShoulder.transform.position;
+			position.x = pushAwayT;
+			LeftShoulder.transform.position = position;
 		if(leftShoulderT > 0){
 			PL--;
 			leftShoulderT = 0;}
 		}
 			if(Time.time > rightElbowT){
 			var pushAwayT = 5000;
-			var poo = RightElbow.transform.position;
-			poo.x = pushAwayT;
-			RightElbow.transform.position = poo;
+			var position = RightElbow.transform.position;
+			position.x = pushAwayT;
+			RightElbow.transform.position = position;
 		if(rightElbowT > 0){
 			PL--;
 			rightElbowT = 0;}
 		}
 			if(Time.time > rightFootT){
 			var pushAwayT = 5000;
-			var poo = RightFoot.transform.position;
-			poo.x = pushAwayT;
-			RightFoot.transform.position = poo;
+			var position = RightFoot.transform.position;
+			position.x = pushAwayT;
+			RightFoot.transform.position = position;
 		if(rightFootT > 0){
 			PL--;
 			rightFootT = 0;}
 		}
 			if(Time.time > rightHandT){
 			var pushAwayT = 5000;
-			var poo = RightHand.transform.position;
-			poo.x = pushAwayT;
-			RightHand.transform.position = poo;
+			var position = RightHand.transform.position;
+			position.x = pushAwayT;
+			RightHand.transform.position = position;
 		if(rightHandT > 0){
 			PL--;
 			rightHandT = 0;}
 		}
 			if(Time.time > rightHipT){
 			var pushAwayT = 5000;
-			var poo = RightHip.transform.position;
-			poo.x = pushAwayT;
-			RightHip.transform.position = poo;
+			var position = RightHip.transform.position;
+			position.x = pushAwayT;
+			RightHip.transform.position = position;
 		if(rightHipT > 0){
 			PL--;
 			rightHipT = 0;}
 		}
 			if(Time.time > rightKneeT){
 			var pushAwayT = 5000;
-			var poo = RightKnee.transform.position;
-			poo.x = pushAwayT;
-			RightKnee.transform.position = poo;
+			var position = RightKnee.transform.position;
+			position.x = pushAwayT;
+			RightKnee.transform.position = position;
 		if(rightKneeT > 0){
 			PL--;
 			rightKneeT = 0;}
 		}
 			if(Time.time > rightShoulderT){
 			var pushAwayT = 5000;
-			var poo = RightShoulder.transform.position;
-			poo.x = pushAwayT;
-			RightShoulder.transform.position = poo;
+			var position = RightShoulder.transform.position;
+			position.x = pushAwayT;
+			RightShoulder.transform.position = position;
 		if(rightShoulderT > 0){
 			PL--;
 			rightShoulderT = 0;}
 		}
 			if(Time.time > torsoT){
 			var pushAwayT = 5000;
-			var poo = Torso.transform.position;
-			poo.x = pushAwayT;
-			Torso.transform.position = poo;
+			var position = Torso.transform.position;
+			position.x = pushAwayT;
+			Torso.transform.position = position;
 		if(torsoT > 0){
 			PL--;
 			torsoT = 0;}
 		}
 			if(Time.time > waistT){
 			var pushAwayT = 5000;
-			var poo = Waist.transform.position;
-			poo.x = pushAwayT;
-			Waist.transform.position = poo;
+			var position = Waist.transform.position;
+			position.x = pushAwayT;
+			Waist.transform.position = position;
 		if(waistT > 0){
 			PL--;
 			waistT = 0;}
