@@ -120,10 +120,9 @@ public class mainInstantiateScript : MonoBehaviour {
 			// Truncation makes the gap between spawns 0 to about 5 seconds, e.g. (int)(10.7 + 0.1
 			// * 5) = 11.
 			nextEmit = (int)(Time.time + Random.value*5);
-			Transform enemiesMade = null;
 			// Spawn point: x in -1..1 and y in 1..3 at a fixed depth.
 			instantiator.transform.position = new Vector3(Random.value*2 -1,Random.value*2+1,3.889339f);
-			enemiesMade = (Transform)Instantiate(enemies, instantiator.transform.position, instantiator.transform.rotation);
+			Transform enemiesMade = (Transform)Instantiate(enemies, instantiator.transform.position, instantiator.transform.rotation);
 			// Pushes toward negative z with strength between 0 and 1/slower.
 			enemiesMade.constantForce.force = new Vector3(0,0,-(Random.value/slower));
 		}
